@@ -73,9 +73,7 @@ namespace RecombineRows4
 
         static void ShowUsageErrorAndExit(string errorDetails)
         {
-            string errorMessage =
-                $"{errorDetails}\r\n\r\n{UsageMessage}";
-            ShowErrorMessageAndExit(errorMessage);
+            ShowErrorMessageAndExit($"{errorDetails}\r\n\r\n{UsageMessage}");
         }
 
         static void ShowErrorMessageAndExit(string errorMessage)
